@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DestroyOnStart : MonoBehaviour
+{
+    void Awake() 
+    {
+        Destroy(gameObject);
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DoNotDistroy : MonoBehaviour {
+
+
+    void Start() {
+        DontDestroyOnLoad(gameObject);
+    }
+
+    void Update() {
+
+
+    }
+}

@@ -1,0 +1,96 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour {
+
+    public static GameManager instance = null;
+
+    public enum PowerState
+    {
+        none,
+        Megnet,
+        Boost,
+        Shelid,
+        Jetpack,
+        CoinDubler,
+        ScoreDubler
+    }
+
+
+    public static PowerState currentPower;
+
+
+
+
+    public float[] lanePositions;
+
+
+    public Vector4 platformCurveAmount = new Vector4(0,0,0,0);
+    public int powerDuration = 7;
+
+
+    public float jumpHeight = 5;
+
+    public float gravity = 20;
+
+
+    public float jetPackHeight = 10;
+    public int numberOfUpperCoins;
+
+
+    public float playerStartSpeed = 40;
+    public float speedBoostDueToJetPack = 1;
+    public float playerLeftRightSpeed = 30;
+
+    public float gapBetweenCoins = 6;
+
+
+
+
+    internal int previousHighScore;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    // Use this for initialization
+    void Start()
+    {
+
+        previousHighScore = Game.bestScore;
+
+        Game.gameState = Game.GameState.Start;
+        currentPower = PowerState.none;
+    }
+
+   
+    internal void StartGame() {
+        
+        if(Game.gameState == Game.GameState.Playing) {
+            return;
+        }
+        Game.gameState = Game.GameState.Playing;
+
+
+
+        GamePlayGUI.instance.OnGameStart();
+
+
+    }
+
+    internal void GameIsOver() {
+       
+       if(Game.gameState == Game.GameState.GameOver) {
+            return;
+        }
+
+       
+
+        SoundFxManager.instance.gameMusic.Stop();
+        Game.gameState = Game.GameState.GameOver;
+
+        Game.bestScore = Mathf.Max(GamePlayGUI.instance.score, Game.bestScore);
+        Game.SaveGameSettings();
+        GamePlayGUI.instance.Invoke("ShowGameOverPopup", 1);
+    }
+}
