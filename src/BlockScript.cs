@@ -65,7 +65,7 @@ public class BlockScript : MonoBehaviour {
 				
 			}
 				
-			if(data[i] == ItemType.Nothing){
+			if(data[i] == ItemType.None){
 				
 				continue;
 				
