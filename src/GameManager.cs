@@ -48,6 +48,9 @@ public class GameManager : MonoBehaviour {
 
     internal int previousHighScore;
 
+    public GameObject[] playingObjects;
+    public GameObject pauseScreen;
+
     void Awake()
     {
         instance = this;
@@ -57,6 +60,7 @@ public class GameManager : MonoBehaviour {
     void Start()
     {
 
+        Game.LoadGameSettings();
         previousHighScore = Game.bestScore;
 
         Game.gameState = Game.GameState.Start;
@@ -76,6 +80,27 @@ public class GameManager : MonoBehaviour {
         GamePlayGUI.instance.OnGameStart();
 
 
+    }
+
+    void PauseButtonClicked() {
+
+        if(Game.gameState != Game.GameState.Playing) {
+            return;
+        }
+        Game.gameState = Game.GameState.Pause;
+
+        foreach (GameObject obj in playingObjects) {
+            obj.SetActive(false);
+        }
+        GameObject screen = (GameObject)Instantiate(pauseScreen, Vector3.zero, Quaternion.identity);
+        screen.GetComponent<PauseScreenScript>().BringItForward();
+    }
+
+    void ShowAllPlayingObjects() {
+
+        foreach (GameObject obj in playingObjects) {
+            obj.SetActive(true);
+        }
     }
 
     internal void GameIsOver() {

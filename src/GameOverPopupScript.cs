@@ -36,7 +36,9 @@ public class GameOverPopupScript : MonoBehaviour {
 
     void ShowAdButtonClicked(){
 		
-		
+		if (GamePlayGUI.instance.interstitial.IsLoaded ()) {
+			GamePlayGUI.instance.interstitial.Show ();
+		}
 		
 	}
 	

@@ -89,7 +89,7 @@ public class GamePlayGUI : MonoBehaviour
 
     internal void MainMenuButtonClicked() {
 
-        Application.LoadLevel("Game Play");
+        Application.LoadLevel("Main Menu");
 
 
     }

@@ -1,10 +1,16 @@
 using UnityEngine;
+using GoogleMobileAds.Api;
 
 public class MainMenuScreen : MonoBehaviour {
+
+	InterstitialAd interstitial;
 
 	// Use this for initialization
 	void Start () {
 		
+		interstitial = new InterstitialAd ("ca-app-pub-0000000000000000/0000000000");
+		AdRequest request = new AdRequest.Builder ().Build ();
+		interstitial.LoadAd (request);
 
 	}
 	
@@ -19,7 +25,9 @@ public class MainMenuScreen : MonoBehaviour {
 
     void ShowAdButtonClicked(){
 		
-		
+		if (interstitial.IsLoaded ()) {
+			interstitial.Show ();
+		}
 		
 	}
 	

@@ -76,5 +76,6 @@ public class PlayerPowerManager : MonoBehaviour {
       PlayerScript.instance.magnetObject.SetActive(false);
         // Disable Magnet
         isMagnetEnabled = false;
+        PlayerAnimationController.instance.OnMagnetDisable();
     }
 }
