@@ -190,8 +190,8 @@ static class Scenes {
 		Box<BoxCollider> (body, width, height, length);
 		body.AddComponent<DesroyObstacle> ();
 		if (sides) {
-			Box<BoxCollider> (Make ("Side Collider", root, -1.2f, tag: "Side Collider"), 0.2f, height, length);
-			Box<BoxCollider> (Make ("Side Collider", root, 1.2f, tag: "Side Collider"), 0.2f, height, length);
+			Box<BoxCollider> (Make ("Side Collider", root, -1.5f, tag: "Side Collider"), 0.2f, height, length);
+			Box<BoxCollider> (Make ("Side Collider", root, 1.5f, tag: "Side Collider"), 0.2f, height, length);
 		}
 		return root;
 	}
