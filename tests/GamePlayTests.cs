@@ -144,12 +144,17 @@ public class GamePlayTests : Play {
 		Assert.Contains ("Analytics event gameOver: score " + score, output.ToString ());
 	}
 
-	[Fact]
-	public void MagnetPullsCoinsUntilItEnds () {
+	/// <summary>Starts a run and puts a power-up 5 ahead of the runner; no random one comes meanwhile.</summary>
+	static void PickUp (int power) {
 		StartRun ("First Block");
 		Run ("frames 20");
 		PowerUpGenerator.instance.isPowerOnScreen = true;
-		Object.Instantiate (PowerUpGenerator.instance.powerUps[0], Position ("Player") + new Vector3 (0, 0, 5), Quaternion.identity);
+		Object.Instantiate (PowerUpGenerator.instance.powerUps[power], Position ("Player") + new Vector3 (0, 0, 5), Quaternion.identity);
+	}
+
+	[Fact]
+	public void MagnetPullsCoinsUntilItEnds () {
+		PickUp (0);
 		Run ("frames 10");
 		Assert.True (PlayerPowerManager.instance.isMagnetEnabled);
 		Assert.True (Find ("Magnet").activeSelf);
@@ -171,9 +176,7 @@ public class GamePlayTests : Play {
 
 	[Fact]
 	public void JetpackFliesOverObstaclesWithCoinsThenFallsBack () {
-		StartRun ("First Block");
-		PowerUpGenerator.instance.isPowerOnScreen = true;
-		Object.Instantiate (PowerUpGenerator.instance.powerUps[1], Position ("Player") + new Vector3 (0, 0, 5), Quaternion.identity);
+		PickUp (1);
 		Run ("frames 8");
 		Assert.True (PlayerPowerManager.instance.isJetpackEnabled);
 		Assert.True (Find ("Jetpack").activeSelf);
@@ -182,7 +185,9 @@ public class GamePlayTests : Play {
 		Assert.Equal (Game.GameState.Playing, Game.gameState);
 		Assert.Equal (10, Position ("Player").y);
 		Assert.True (Position ("Main Camera").y > 10);
-		Assert.Equal (30, Engine.objects.Count (o => o.name == "Coin(Clone)" && o.transform.position.y == 10));
+		GameObject[] upper = Engine.objects.Where (o => o.name == "Coin(Clone)" && o.transform.position.y == 10).ToArray ();
+		Assert.Equal (30, upper.Length);
+		Assert.True (upper.Select (c => c.transform.position.x).Distinct ().Count () > 1);
 
 		Run ("frames 310");
 		Assert.False (PlayerPowerManager.instance.isJetpackEnabled);
