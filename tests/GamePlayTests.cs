@@ -1,13 +1,8 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class GamePlayTests : Play {
-
-	static string Text (string name) {
-		return Find (name).GetComponent<Text> ().text;
-	}
 
 	static Vector3 Position (string name) {
 		return Find (name).transform.position;

@@ -38,6 +38,10 @@ public abstract class Play : IDisposable {
 		return Engine.Find (name);
 	}
 
+	protected static string Text (string name) {
+		return Find (name).GetComponent<UnityEngine.UI.Text> ().text;
+	}
+
 	protected static void Swipe (int dx, int dy) {
 		Run ("down 200 200", "frames 1", "up " + (200 + dx) + " " + (200 + dy), "frames 1");
 	}

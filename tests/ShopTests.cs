@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class ShopTests : Play {
@@ -8,10 +7,6 @@ public class ShopTests : Play {
 		Engine.Load ("Shop");
 		PlayerPrefs.SetInt ("1Unlocked", 1);
 		PlayerPrefs.SetInt ("PlayerSelected", 1);
-	}
-
-	static string Text (string name) {
-		return Find (name).GetComponent<Text> ().text;
 	}
 
 	[Fact]
