@@ -88,7 +88,7 @@ public class SwipeControl : MonoBehaviour {
             {
                 Swiped(SwipeDirection.Left);
             }
-            else if (angle >= 67.5 && angle < 135)
+            else if (angle >= 45 && angle < 135)
             {
                 Swiped(SwipeDirection.Down);
             }
