@@ -7,6 +7,10 @@ public class DesroyObstacle : MonoBehaviour {
 
     }
 
+    void OnDisable() {
+        CancelInvoke("CheckForCameraPosition");
+    }
+
     void CheckForCameraPosition() {
         if (transform.position.z < Camera.main.transform.position.z) {
             transform.parent.gameObject.SetActive(false);
