@@ -27,6 +27,8 @@ public class Game : MonoBehaviour {
 
         PlayerPrefs.DeleteAll();
         bestScore = 0;
+        boostPowerCount = 0;
+        MegnetPowerCount = 0;
         SaveGameSettings();
     }
 
