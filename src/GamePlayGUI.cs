@@ -59,6 +59,11 @@ public class GamePlayGUI : MonoBehaviour
         coinText.text = "0";
     }
 
+    void OnDestroy()
+    {
+        interstitial.Destroy();
+    }
+
     internal void OnCoinCollected() {
         coinsCollected++;
         coinText.text = coinsCollected.ToString();

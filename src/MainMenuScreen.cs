@@ -13,6 +13,10 @@ public class MainMenuScreen : MonoBehaviour {
 		interstitial.LoadAd (request);
 
 	}
+
+	void OnDestroy () {
+		interstitial.Destroy ();
+	}
 	
     /// <summary>
     /// This is reached by name through Invoke, so renaming it breaks the button.

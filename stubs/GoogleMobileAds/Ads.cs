@@ -27,5 +27,7 @@ namespace GoogleMobileAds.Api
 		public bool IsLoaded () => loaded;
 
 		public void Show () => System.Console.WriteLine ("Interstitial ad shown");
+
+		public void Destroy () => loaded = false;
 	}
 }

@@ -172,6 +172,8 @@ namespace UnityEngine
 			if (obj is Component c) {
 				if (c.awakened && c.gameObject.activeInHierarchy)
 					Send (c, "OnDisable");
+				if (c.awakened)
+					Send (c, "OnDestroy");
 				c.gameObject.components.Remove (c);
 				c.destroyed = true;
 				return;
@@ -187,8 +189,11 @@ namespace UnityEngine
 		{
 			go.destroyed = true;
 			objects.Remove (go);
-			foreach (Component c in go.components)
+			foreach (Component c in go.components) {
+				if (c.awakened)
+					Send (c, "OnDestroy");
 				c.destroyed = true;
+			}
 			foreach (Transform child in go.transform.children)
 				MarkDestroyed (child.gameObject);
 		}
