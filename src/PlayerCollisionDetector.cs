@@ -1,13 +1,10 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 
 public class PlayerCollisionDetector : MonoBehaviour {
 
     public ParticleEmitter coinPfx;
     public Animator anim;
-
-    static Dictionary<string, int> ap;
 
     void OnTriggerEnter(Collider other) {
 
