@@ -29,10 +29,8 @@ public class BlockScript : MonoBehaviour {
 
 	void SwapLanes () {
 	
-		float f = Random.value;
-		
 		// Half the time the left and right lane layouts trade places; the centre lane stays.
-		if(f < 0.5f){
+		if(Random.value < 0.5f){
 
 			ItemType[] temp;
 			
