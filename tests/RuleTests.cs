@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on.</summary>
+/// <summary>The rules of swipes, lanes, blocks, pools, the shop, ads, crashes and power-ups.</summary>
 public class RuleTests : Play {
 
 	static int Lane => PlayerScript.instance.currentLane;
